@@ -1,7 +1,5 @@
 using ImportFBXTool.Properties;
 
-using UIBase.Basic;
-
 namespace ImportFBXTool
 {
     /// <summary>

@@ -30,7 +30,7 @@ namespace ImportFBXTool
                 // An option value of 0 means metres. Any other value is taken as feet.
                 AltitudeUnits = (int)Program.SGWorld.GetOptionParam("AltitudeAndDistance") == 0
                                     ? AltitudeUnits.Meter
-                                    : AltitudeUnits.Foot;
+                                    : AltitudeUnits.Feet;
 
                 // An empty WKT keeps the 4326 default.
                 if (!string.IsNullOrEmpty(Program.SGWorld.Terrain.CoordinateSystem.WellKnownText))

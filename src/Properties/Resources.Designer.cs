@@ -84,7 +84,7 @@ namespace ImportFBXTool.Properties {
         }
         
         /// <summary>
-        ///   Looks up the localized application name.
+        ///   Looks up a localized string similar to Import FBX Tool.
         /// </summary>
         internal static string AppName {
             get {
@@ -129,7 +129,10 @@ namespace ImportFBXTool.Properties {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to OK to overwrite?.
+        ///   Looks up a localized string similar to These output files already exist:
+        ///{0}
+        ///
+        ///OK to overwrite?.
         /// </summary>
         internal static string ConfirmOverwrite {
             get {
@@ -138,7 +141,7 @@ namespace ImportFBXTool.Properties {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to Conversion Finished.
+        ///   Looks up a localized string similar to Conversion Finished: {0} of {1} models succeeded..
         /// </summary>
         internal static string ConversionFinished {
             get {
@@ -210,7 +213,7 @@ namespace ImportFBXTool.Properties {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to {0}, {1}.
+        ///   Looks up a localized string similar to The errors are listed in ImportFBXTool.log in the temporary folder..
         /// </summary>
         internal static string LogReference {
             get {
@@ -219,7 +222,7 @@ namespace ImportFBXTool.Properties {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to {0}, {1}.
+        ///   Looks up a localized string similar to The errors are listed in the viewer's log..
         /// </summary>
         internal static string LogTEReference {
             get {
