@@ -78,6 +78,7 @@ namespace DevComponents.DotNetBar
     public class AdvPropertyGrid : PropertyGrid, ISupportInitialize
     {
         object[] selectedObjects = new object[0];
+        ePropertyGridHelpType helpType;
 
         public event ConvertValueEventHandler ConvertPropertyValueToString;
         public event ProvideUITypeEditorEventHandler ProvideUITypeEditor;
@@ -90,8 +91,12 @@ namespace DevComponents.DotNetBar
 
         public ePropertyGridHelpType HelpType
         {
-            get { return ePropertyGridHelpType.Panel; }
-            set { HelpVisible = value == ePropertyGridHelpType.Panel; }
+            get { return helpType; }
+            set
+            {
+                helpType = value;
+                HelpVisible = value == ePropertyGridHelpType.Panel;
+            }
         }
 
         public new object[] SelectedObjects
