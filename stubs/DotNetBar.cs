@@ -105,7 +105,7 @@ namespace DevComponents.DotNetBar
             set
             {
                 selectedObjects = value ?? new object[0];
-                base.SelectedObjects = selectedObjects.Where(o => o != null).Select(o => (object)new GridObject(this, o)).ToArray();
+                base.SelectedObjects = selectedObjects.Select(o => (object)new GridObject(this, o)).ToArray();
             }
         }
 
