@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
 using static ImportFBXTool.Tests.TestSupport;
@@ -58,7 +57,7 @@ namespace ImportFBXTool.Tests
             using (var dialog = new ProcessingForm())
             {
                 // Posted before the first model starts, so it runs while that model converts.
-                var cancel = (Button)typeof(ProcessingForm).GetField("btnCancel", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(dialog);
+                var cancel = Field<Button>(dialog, "btnCancel");
                 dialog.Shown += (s, e) => dialog.BeginInvoke(new MethodInvoker(cancel.PerformClick));
                 Assert.False(dialog.Convert(new List<FBXModel> { model }));
             }

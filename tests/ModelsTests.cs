@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Drawing.Design;
-using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using ImportFBXTool.Properties;
