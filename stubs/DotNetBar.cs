@@ -166,6 +166,7 @@ namespace DevComponents.DotNetBar
         {
             readonly AdvPropertyGrid grid;
             readonly PropertyDescriptor inner;
+            TypeConverter converter;
 
             public GridProperty(AdvPropertyGrid grid, PropertyDescriptor inner)
                 : base(inner)
@@ -177,7 +178,7 @@ namespace DevComponents.DotNetBar
             public override Type ComponentType { get { return inner.ComponentType; } }
             public override bool IsReadOnly { get { return inner.IsReadOnly; } }
             public override Type PropertyType { get { return inner.PropertyType; } }
-            public override TypeConverter Converter { get { return new GridConverter(grid, inner.Converter); } }
+            public override TypeConverter Converter { get { return converter ?? (converter = new GridConverter(grid, inner.Converter)); } }
 
             public override bool CanResetValue(object component) { return inner.CanResetValue(GridObject.Target(component)); }
             public override object GetValue(object component) { return inner.GetValue(GridObject.Target(component)); }

@@ -54,9 +54,10 @@ namespace ImportFBXTool.Tests
                 Assert.True(Field<Button>(form, "btnRemove").Enabled);
                 Assert.Equal("/models/a.3dml", Row(grid, "Output Path").Value);
                 Assert.Equal("Position", Row(grid, "Center X").Parent.Label);
-                Assert.Equal("WGS 84", Row(grid, "Projection").PropertyDescriptor.Converter.ConvertToString(Row(grid, "Projection").Value));
-                Assert.Equal(new[] { "Meter", "Feet" }, Row(grid, "Altitude Units").PropertyDescriptor.Converter.GetStandardValues()
-                                                        .Cast<AltitudeUnits>().Select(u => Row(grid, "Altitude Units").PropertyDescriptor.Converter.ConvertToString(u)));
+                var projection = Row(grid, "Projection");
+                Assert.Equal("WGS 84", projection.PropertyDescriptor.Converter.ConvertToString(projection.Value));
+                var units = Row(grid, "Altitude Units").PropertyDescriptor.Converter;
+                Assert.Equal(new[] { "Meter", "Feet" }, units.GetStandardValues().Cast<AltitudeUnits>().Select(u => units.ConvertToString(u)));
 
                 list.SelectAll();
                 Type(Row(grid, "Scale"), "2");
