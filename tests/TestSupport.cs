@@ -39,9 +39,21 @@ namespace ImportFBXTool.Tests
             return dialogs;
         }
 
+        static readonly string TempRoot = Path.Combine(Path.GetTempPath(), "ImportFBXToolTests");
+
+        /// <summary>
+        /// Each run first removes the folders that the last run's tests left, so that they do not
+        /// pile up in the temporary folder.
+        /// </summary>
+        static TestSupport()
+        {
+            if (Directory.Exists(TempRoot))
+                Directory.Delete(TempRoot, true);
+        }
+
         public static string TempFolder()
         {
-            var folder = Path.Combine(Path.GetTempPath(), "ImportFBXToolTests", Guid.NewGuid().ToString("N"));
+            var folder = Path.Combine(TempRoot, Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(folder);
             return folder;
         }
