@@ -97,22 +97,22 @@ namespace ImportFBXTool
             currentCreator.OnFinished += creator_OnFinished;
 
             // These are single-element arrays because Reproject rewrites its arrays in place.
-            var m = new[] { currentModel.X ?? 0 };
-            var p = new[] { currentModel.Y ?? 0 };
+            var x = new[] { currentModel.X ?? 0 };
+            var y = new[] { currentModel.Y ?? 0 };
             bool unlocated = true;
             if (currentModel.X != null && currentModel.Y != null)
             {
                 unlocated = false;
                 using (var projector = currentModel.Projection.GetProjector(new Projection(4326)))
                 {
-                    projector.Reproject(m, p);
+                    projector.Reproject(x, y);
                 }
             }
 
             currentCreator.AddBIMDataSource(currentModel.Title,
                                             currentModel.InputPath,
-                                            m[0],
-                                            p[0],
+                                            x[0],
+                                            y[0],
                                             currentModel.Altitude,
                                             currentModel.Scale,
                                             null,
@@ -123,7 +123,7 @@ namespace ImportFBXTool
 
             // The output projection is built from the reprojected position and is marked Unlocated
             // when X or Y was missing.
-            var newProj = new Projection(m[0], p[0]);
+            var newProj = new Projection(x[0], y[0]);
             if (unlocated)
                 newProj.SetDescription("Unlocated");
             currentCreator.ProjectionWKT = newProj.WKT;
