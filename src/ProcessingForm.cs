@@ -14,7 +14,7 @@ namespace ImportFBXTool
     {
         ILog logger = Logger.CreateLoggerForCurrentClass();
         List<FBXModel> _models;
-        int nextModelIndex;
+        int currentModelIndex;
         string labelFormat;
         _3DMLCreator currentCreator;
         bool abortRequested;
@@ -38,7 +38,7 @@ namespace ImportFBXTool
             _models = models;
             // Starting at -1 lets the first ConvertNextModel step to index 0 without recording a
             // result.
-            nextModelIndex = -1;
+            currentModelIndex = -1;
             ShowDialog();
             return !abortRequested;
         }
@@ -60,24 +60,24 @@ namespace ImportFBXTool
             if (abortRequested)
             {
                 //Deleting file if exists.
-                if (File.Exists(_models[nextModelIndex].OutputPath))
-                    File.Delete(_models[nextModelIndex].OutputPath);
+                if (File.Exists(_models[currentModelIndex].OutputPath))
+                    File.Delete(_models[currentModelIndex].OutputPath);
                 
                 Close();
                 return;
             }
 
-            if (nextModelIndex > -1)
+            if (currentModelIndex > -1)
             {
                 // This records the model just finished, which succeeds only if no error was
                 // reported while it ran.
-                _models[nextModelIndex].ConversionSucceded = errorCount == 0;
+                _models[currentModelIndex].ConversionSucceded = errorCount == 0;
             }
 
-            nextModelIndex++;
+            currentModelIndex++;
             // Past the last model the dialog closes with abortRequested still false, so Convert
             // returns true.
-            if (nextModelIndex >= _models.Count)
+            if (currentModelIndex >= _models.Count)
             {
                 Close();
                 return;
@@ -87,9 +87,9 @@ namespace ImportFBXTool
 
             // The designer label text is the format, e.g. index 1 of 5 shows "Converting file 2 of
             // 5".
-            lblProgress.Text = string.Format(System.Globalization.CultureInfo.CurrentCulture, labelFormat, (nextModelIndex + 1), _models.Count);
+            lblProgress.Text = string.Format(System.Globalization.CultureInfo.CurrentCulture, labelFormat, (currentModelIndex + 1), _models.Count);
 
-            var currentModel = _models[nextModelIndex];
+            var currentModel = _models[currentModelIndex];
             currentCreator = new _3DMLCreator();
             currentCreator.OnError += creator_OnError;
             currentCreator.OnProgress += creator_OnProgress;
